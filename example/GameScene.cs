@@ -19,7 +19,7 @@ public static class GameScene
     static readonly float[,] enemyPlatforms = { { 30, 5 }, { 30, -5 } };
 
     static Transform cameraTransform;
-    static GameObject explosion;
+    static GameObject explosion, particle;
 
     /// <summary>Unloads what ran before and builds the scene; the first frame loads it.</summary>
     public static void Build()
@@ -30,6 +30,7 @@ public static class GameScene
         cameraTransform = Make("MainCamera", null, 0, 50, 0).AddComponent<Camera>().transform;
         Make("EventSystem").AddComponent<EventSystem>();
         explosion = Engine.Prefab(Make("Explosion"));
+        particle = Engine.Prefab(Make("Particle"));
 
         ShopPanel shop = Make("ShopPanel").AddComponent<ShopPanel>();
         shop.moneyText = Label("Money", shop.gameObject, "");
@@ -256,7 +257,7 @@ public static class GameScene
         GameObject drone = Make(enemy ? "EnemyDrone" : "Drone");
         Sphere(drone, 0.5f, true);
         DroneStat stat = drone.AddComponent<DroneStat>();
-        stat.particlePrefab = explosion;
+        stat.particlePrefab = particle;
         stat.layerNameForAttack = Other(enemy);
         stat.droneDamage = 100;
         stat.droneSpeed = 8;
@@ -282,7 +283,7 @@ public static class GameScene
         radar.AddComponent<TowerRadarTrigger>().layerNameForAttack = Other(enemy);
         GameObject bullet = Make("Bullet", null, 0, 0, 0, LayerMask.NameToLayer("Ignore Raycast"));
         Sphere(bullet, 0.3f, true);
-        bullet.AddComponent<Bullet>().particlePrefab = explosion;
+        bullet.AddComponent<Bullet>().particlePrefab = particle;
         bullet.GetComponent<Bullet>().layerNameForAttack = Other(enemy);
         tower.bullet = Engine.Prefab(bullet);
         return Engine.Prefab(go);

@@ -55,7 +55,7 @@ public class UnitTests : Scene
         Find<CoreController>("EnemyCore").MechSpawn(1);
         Find<MechStat>("EnemyMediumMech").TakeDamage(200);
         Play("wait 0.02");
-        Assert.Equal(1600, Find<ShopPanel>("ShopPanel").currentMoney);
+        Assert.Equal("1600", Find<UnityEngine.UI.Text>("Money").text);
         Assert.Equal(kills + 1, Progress("First kill"));
         Assert.Equal(capital + 100, Progress("The first capital"));
 
@@ -77,10 +77,11 @@ public class UnitTests : Scene
         Find<TowerController>("Tower").Attack(target);
         Object.Destroy(target.gameObject);
         Play("wait 0.02");
+        float lane = System.Math.Abs(mech.transform.position.z);
         mech.fight = true;
         mech.curCollider = target;
-        Play("wait 0.1");
+        Play("wait 0.02");
         Assert.Null(GameObject.Find("Bullet"));
-        Assert.NotEqual(0, mech.transform.position.z);
+        Assert.True(System.Math.Abs(mech.transform.position.z) > lane);
     }
 }
