@@ -18,6 +18,13 @@ public static class GameScene
     static readonly float[,] playerPlatforms = { { -30, 5 }, { -30, -5 }, { -20, 5 }, { -20, -5 } };
     static readonly float[,] enemyPlatforms = { { 30, 5 }, { 30, -5 } };
 
+    // Light, medium and heavy mechs, then the drone.
+    static readonly float[] UnitCosts = { 100, 200, 400, 300 };
+    static readonly float[] MechHP = { 100, 200, 400 };
+    static readonly float[] MechDamage = { 10, 20, 40 };
+    static readonly float[] MechSpeed = { 5, 4, 3 };
+    const float DroneDamage = 100;
+
     static Transform cameraTransform;
     static GameObject explosion, particle;
 
@@ -65,7 +72,7 @@ public static class GameScene
             UnitCard card = Card<UnitCard>(cards[number], unitPanel, UnitCosts[number]);
             card.unitNumber = number;
             card.drone = number == 3;
-            card.damageBonus = number == 3 ? "100" : "" + MechDamage[number];
+            card.damageBonus = "" + (number == 3 ? DroneDamage : MechDamage[number]);
             card.maxHP = number == 3 ? "-" : "" + MechHP[number];
         }
         structurePanel.SetActive(false);
@@ -112,12 +119,6 @@ public static class GameScene
         Label("Leaderboard", leaderboard, "Leaderboard");
         Engine.Store("MultiplayerPanel", leaderboard);
     }// Build()
-
-    // Light, medium and heavy mechs, then the drone.
-    static readonly float[] UnitCosts = { 100, 200, 400, 300 };
-    static readonly float[] MechHP = { 100, 200, 400 };
-    static readonly float[] MechDamage = { 10, 20, 40 };
-    static readonly float[] MechSpeed = { 5, 4, 3 };
 
     /// <summary>Carries out one typed command; a line that is none prints the list.</summary>
     public static void Command(string line)
@@ -259,7 +260,7 @@ public static class GameScene
         DroneStat stat = drone.AddComponent<DroneStat>();
         stat.particlePrefab = particle;
         stat.layerNameForAttack = Other(enemy);
-        stat.droneDamage = 100;
+        stat.droneDamage = DroneDamage;
         stat.droneSpeed = 8;
         stat.wpDrone = new[] { Make("DroneWaypoint", null, 34 * direction, 8), Make("DroneWaypoint", target.gameObject, 0, 1) };
         units[3] = Engine.Prefab(drone);
