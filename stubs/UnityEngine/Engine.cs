@@ -109,7 +109,7 @@ namespace UnityEngine
 
         static List<Component> Active(Func<Component, bool> which)
         {
-            return scene.Where(go => go.activeInHierarchy).SelectMany(go => go.components).Where(which).ToList();
+            return Object.FindObjectsOfType<Component>().Where(which).ToList();
         }// Active()
 
         internal static IEnumerable<GameObject> Tree(GameObject go)

@@ -109,8 +109,13 @@ namespace UnityEngine
                 Vector3 toRay = ray.origin - collider.worldCenter;
                 float along = Vector3.Dot(toRay, ray.direction);
                 float square = along * along - Vector3.Dot(toRay, toRay) + collider.radius * collider.radius;
-                float distance = square < 0 ? -1 : -along - (float)Math.Sqrt(square);
-                distance = distance < 0 && square >= 0 ? -along + (float)Math.Sqrt(square) : distance;
+                if (square < 0)
+                {
+                    continue;
+                }
+                // The near crossing, or the far one where the ray starts inside the sphere.
+                float root = (float)Math.Sqrt(square);
+                float distance = -along - root >= 0 ? -along - root : -along + root;
                 if (distance >= 0 && distance < hitInfo.distance)
                 {
                     hitInfo = new RaycastHit { collider = collider, distance = distance };
