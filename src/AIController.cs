@@ -28,8 +28,8 @@ public class AIController : MonoBehaviour
 
     void Awake()
     {
-        // curMoney is a copy of the AIShopPanel balance. It is refreshed only after a purchase, so
-        // bounties paid in by MoneyTake show up here only after the next buy.
+        // curMoney is a copy of the AIShopPanel balance. It is refreshed before each buy, so bounties
+        // paid in by MoneyTake count toward it.
         curMoney = aiShopPanel.GetComponent<AIShopPanel>().currentMoney;
     }
 
@@ -65,6 +65,7 @@ public class AIController : MonoBehaviour
 	}// Update ()
     void BuyItemAI()
     {
+        curMoney = aiShopPanel.GetComponent<AIShopPanel>().currentMoney;
         // The int overload excludes the upper bound, giving 0 to 5. Cases 0 to 3 each get a 1-in-6
         // chance, and a tower gets 2 in 6 through cases 4 and 5.
         randomControl = Random.Range(0, 6);

@@ -15,7 +15,7 @@ public class AIShopPanel : MonoBehaviour
 
     void Start ()
 	{
-        currentMoney = 10000;
+        // The balance is set in Awake only, so a purchase made in another Start is not wiped.
     }// Start()
 	
 	void Update ()

@@ -62,8 +62,8 @@ public class CoreController : MonoBehaviour
     {
         currentHP = currentHP - takedDamage;
         UpdateTextHP();
-        // Every hit that leaves HP at or below zero calls CoreDestroy again.
-        if(currentHP <= 0)
+        // Only the hit that takes HP to zero or below calls CoreDestroy, so the end is reported once.
+        if(currentHP <= 0 && currentHP + takedDamage > 0)
         {
             CoreDestroy();
         }//if

@@ -194,7 +194,8 @@ public class MechStat : MonoBehaviour
     {
         mechHPcurrent = mechHPcurrent - takedDamage;
         UpdateTextHP();
-        if(mechHPcurrent <= 0)
+        // Only the hit that takes HP to zero or below destroys the mech, once.
+        if(mechHPcurrent <= 0 && mechHPcurrent + takedDamage > 0)
         {
             MechDestroy();
         }//if

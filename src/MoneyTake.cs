@@ -36,8 +36,11 @@ public class MoneyTake : MonoBehaviour
 
     void OnDestroy()
     {
-        // OnDestroy also runs on scene unload, so rewards and kill progress are counted then as
-        // well.
+        // OnDestroy also runs on scene unload and quit, when the unit was not killed: it pays nothing.
+        if (!gameObject.scene.isLoaded)
+        {
+            return;
+        }// if
         if (enemy)
         {
             shopPanelLink.TakeMoney(moneyReward);

@@ -119,7 +119,8 @@ public class TowerController : MonoBehaviour
     {
         currentHP = currentHP - takedDamage;
         UpdateTextHP();
-        if (currentHP <= 0)
+        // Only the hit that takes HP to zero or below destroys the tower, once.
+        if (currentHP <= 0 && currentHP + takedDamage > 0)
         {
             TowerDestroy();
         }//if

@@ -57,6 +57,25 @@ public class MatchTests : Scene
     }
 
     [Fact]
+    public void AIOutOfMoneyBuysAgainOnceBountiesCoverACost()
+    {
+        AIShopPanel aiShop = Find<AIShopPanel>("AIShopPanel");
+        Find<AIController>("AIController").maxBuyCD = 0;
+        Play("wait 10");
+        Assert.Equal(0, aiShop.currentMoney);
+        for (int kill = 0; kill < 2; kill++)
+        {
+            Find<CoreController>("PlayerCore").MechSpawn(0);
+            Find<MechStat>("LightMech").TakeDamage(100);
+            Play("wait 0.02");
+        }
+        int mechs = Object.FindObjectsOfType<MechStat>().Length;
+        Play("wait 1");
+        Assert.Equal(0, aiShop.currentMoney);
+        Assert.Equal(mechs + 1, Object.FindObjectsOfType<MechStat>().Length);
+    }
+
+    [Fact]
     public void FallenCoreEndsTheMatchAndReplayRestoresBothCores()
     {
         CoreController player = Find<CoreController>("PlayerCore"), enemy = Find<CoreController>("EnemyCore");

@@ -64,6 +64,11 @@ public class UnitTests : Scene
         Play("wait 0.02");
         Assert.Equal(9550, Find<AIShopPanel>("AIShopPanel").currentMoney);
         Assert.Equal(1600, Find<ShopPanel>("ShopPanel").currentMoney);
+
+        Find<CoreController>("EnemyCore").MechSpawn(1);
+        GameScene.Build();
+        Assert.Equal(kills + 1, Progress("First kill"));
+        Assert.Equal(capital + 100, Progress("The first capital"));
     }
 
     [Fact]

@@ -26,16 +26,17 @@ namespace UnityEngine
 
         static Engine() { Reset(); }
 
-        /// <summary>Unloads the scene: its objects are destroyed with no messages, and the next frame loads a new one.</summary>
+        /// <summary>Unloads the scene: its objects get OnDestroy while it reads as unloaded, and the next frame loads a new one.</summary>
         public static void Reset()
         {
+            loaded = false;
+            scene.ToList().SelectMany(go => go.components).Where(c => c.awoken).ToList().ForEach(c => Send(c, "OnDestroy"));
             scene.ForEach(go => go.destroyed = true);
             scene.Clear();
             dueDestroys.Clear();
             touching.Clear();
             resources.Clear();
             layers = new Dictionary<string, int> { { "Default", 0 }, { "TransparentFX", 1 }, { "Ignore Raycast", 2 }, { "Water", 4 }, { "UI", 5 } };
-            loaded = false;
             Time.timeScale = 1;
         }// Reset()
 

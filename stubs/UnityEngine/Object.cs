@@ -67,6 +67,12 @@ namespace UnityEngine
             Engine.scene.Add(this);
         }// GameObject()
 
+        /// <summary>A scene object's scene is loaded from the first frame until the engine unloads it.</summary>
+        public SceneManagement.Scene scene
+        {
+            get { return new SceneManagement.Scene { isLoaded = Engine.loaded && !prefab }; }
+        }// scene
+
         public bool activeInHierarchy
         {
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -189,3 +195,14 @@ namespace UnityEngine
         public static void print(object message) { Debug.Log(message); }
     }// class MonoBehaviour
 }// namespace UnityEngine
+
+namespace UnityEngine.SceneManagement
+{
+    /// <summary>
+    /// The scene an object belongs to, as far as the scripts ask: whether it is loaded.
+    /// </summary>
+    public struct Scene
+    {
+        public bool isLoaded { get; internal set; }
+    }// struct Scene
+}// namespace UnityEngine.SceneManagement
