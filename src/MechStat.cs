@@ -181,7 +181,7 @@ public class MechStat : MonoBehaviour
         }//else
     }// MechMove()
 
-    //обновляем переменные дл€ UI
+    //обновляем переменные для UI
     public void UpdateTextHP()
     {
         // mechHPmax must be non-zero because it is the divisor for the bar fill.

@@ -29,10 +29,10 @@ public class RadarTrigger : MonoBehaviour
 
     }// Update ()
 
-    //срабатывание дл€ радара
+    //срабатывание для радара
     void OnTriggerStay(Collider collider)
     {
-        //определ€ем от кого бежать
+        //определяем от кого бежать
         if (collider.gameObject.layer == LayerMask.NameToLayer(layerNameForAttack))
         {
             mechStat.fight = true;

@@ -106,7 +106,7 @@ public class TowerController : MonoBehaviour
     }// Attack()
 
 
-    //обновляем переменные дл€ UI
+    //обновляем переменные для UI
     public void UpdateTextHP()
     {
         // maxHP must be non-zero because it is the divisor for the bar fill.

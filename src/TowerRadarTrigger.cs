@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class TowerRadarTrigger : MonoBehaviour
 {
-    //номер слоя, за который можно цепл€тьс€
+    //номер слоя, за который можно цепляться
     public string layerNameForAttack;
 
     //связь с родителем TowerController
@@ -29,10 +29,10 @@ public class TowerRadarTrigger : MonoBehaviour
         
     }// Update ()
 
-    //срабатывание дл€ радара
+    //срабатывание для радара
     void OnTriggerStay(Collider collider)
     {
-        //определ€ем от кого бежать
+        //определяем от кого бежать
         if (collider.gameObject.layer == LayerMask.NameToLayer(layerNameForAttack))
         {
             // With several enemies inside, the last one reported in the step becomes the target.
