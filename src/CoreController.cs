@@ -95,13 +95,13 @@ public class CoreController : MonoBehaviour
     public void MechSpawn(float unitNum)
     {
         // спаун меха
-        GameObject unit_controller = Instantiate(unit[(int)unitNum], mechSpawnPoint.transform.position, mechSpawnPoint.transform.rotation) as GameObject;
+        Instantiate(unit[(int)unitNum], mechSpawnPoint.transform.position, mechSpawnPoint.transform.rotation);
     }// MechSpawn()
     //вызов префаба дрона
     public void DroneSpawn(float unitNum)
     {
         // спаун дрона
-        GameObject unit_controller = Instantiate(unit[(int)unitNum], droneSpawnPoint.transform.position, droneSpawnPoint.transform.rotation) as GameObject;
+        Instantiate(unit[(int)unitNum], droneSpawnPoint.transform.position, droneSpawnPoint.transform.rotation);
     }// DroneSpawn()
 
     public void ClickOnMouseUp()

@@ -134,8 +134,7 @@ public class MechStat : MonoBehaviour
     //нормальное направление
     private Vector3 SetDirection(Transform target)
     {
-        Vector3 lookDirection = new Vector3(target.position.x, transform.position.y, target.position.z);
-        return lookDirection;
+        return new Vector3(target.position.x, transform.position.y, target.position.z);
     }// SetDirection()
 
     //метод движения
