@@ -84,7 +84,7 @@ namespace UnityEngine
         {
             component.gameObject = this;
             components.Add(component);
-            if (Engine.loaded && !prefab && activeInHierarchy)
+            if (scene.isLoaded && activeInHierarchy)
             {
                 Engine.Awake(component);
             }
@@ -94,7 +94,7 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             activeSelf = value;
-            if (value && Engine.loaded && !prefab)
+            if (value && scene.isLoaded)
             {
                 Engine.AwakeTree(this);
             }
